@@ -96,3 +96,20 @@ public class AdListener : AndroidJavaProxy
 	}
 
 }
+
+/// <summary>
+/// Proxy for the Java interstitial listener interface; like AdListener, each method name must match the Java callback it answers.
+/// </summary>
+public class InterstitialAdListener : AndroidJavaProxy
+{
+
+	public InterstitialAdListener() : base("ir.adad.client.InterstitialAdListener")
+	{
+	}
+
+	void onAdLoaded()
+	{
+		Debug.Log("Interstitial ad loaded");
+	}
+
+}
