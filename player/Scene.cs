@@ -1,0 +1,134 @@
+using System;
+using System.Linq;
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// Builds, in code, the one scene the scripts were written for, as Unity's loader would: the
+/// objects, the scripts on them, their public fields and the methods hooked in the inspector.
+/// Objects are named after the field that holds them, and arrays as name + index.
+/// </summary>
+public static class Scene
+{
+    public static void Build()
+    {
+        var game = Root("game", true);
+        var menu = Root("menu_canvas", true);
+        var opt = Root("options");
+        var ext = Root("exit");
+        var sel = Root("select_menu");
+        var sta = Root("select_type_amoozesh");
+        var sjt = Root("select_jamo_taf");
+        var ajc = Root("amoozesh_jam");
+        var lnc = Root("learn_number");
+        var sto = Root("select_taype_operator");
+        var riy = Root("riyazi");
+        var emm = Root("emtehan_menu");
+        var sdp = Root("set_deficllty_panel_emt");
+        var emt = Root("emtehan");
+        var res = Root("result_azmoon");
+
+        Make<AudioSource>(game, "melodymusic hi bye");
+        foreach (var b in Make<Button>(opt, "btn_melody btn_sfx")) b.AddComponent<Image>();
+        Make<Button>(opt, "about exit");
+        Make<Slider>(opt, "melody_musi sfxslder");
+        var abu = Child(opt, "abu_panel");
+        Make<Button>(abu, "exitabu");
+        abu.SetActive(false);
+        var o = game.AddComponent<options>();
+        Wire(o, game, opt);
+        o.ths = opt;
+        o.btn_melody.onClick.AddListener(o.mel);
+        o.btn_sfx.onClick.AddListener(o.sf);
+        o.about.onClick.AddListener(o.abu);
+        o.exit.onClick.AddListener(o.exi);
+        o.melody_musi.onValueChanged.AddListener(v => o.mus_slidervalue());
+        o.sfxslder.onValueChanged.AddListener(v => o.sfx_slidervalue());
+        game.AddComponent<AdadPlugin>();
+
+        Make<Button>(menu, "play options exit");
+        var m = menu.AddComponent<menu_canvas>();
+        Wire(m, menu);
+        m.select_oprator_canvas = sel;
+        m.exit_canvas = ext;
+        m.options_canvas = opt;
+        m.this_canvas = menu;
+
+        Make<Button>(ext, "cancel yes no");
+        var x = ext.AddComponent<exit>();
+        Wire(x, ext);
+        x.exit_canvas = ext;
+
+        Make<Button>(sel, "amoozesh tamrin emtehan bazgasht");
+        var s = sel.AddComponent<select_menu>();
+        Wire(s, sel);
+        s.menu_canvas = menu;
+        s.this_canvas = sel;
+        s.amoozesh_canvas = sta;
+        s.tamrin_canvas = sto;
+        s.emtehan_canvas = emm;
+    }
+
+    static GameObject Root(string name, bool active = false)
+    {
+        var g = new GameObject(name);
+        g.SetActive(active);
+        return g;
+    }
+
+    static GameObject Child(GameObject parent, string name)
+    {
+        var g = new GameObject(name);
+        g.transform.SetParent(parent.transform);
+        return g;
+    }
+
+    /// <summary>Plain children, one for each name; "ad*20" stands for ad0 to ad19.</summary>
+    static GameObject[] Make(GameObject parent, string names) => names.Split(' ')
+        .SelectMany(n => n.Contains('*') ? Enumerable.Range(0, int.Parse(n.Split('*')[1])).Select(i => n.Split('*')[0] + i) : new[] { n })
+        .Select(n => Child(parent, n)).ToArray();
+
+    static GameObject[] Make<T>(GameObject parent, string names) where T : Component, new()
+    {
+        var made = Make(parent, names);
+        foreach (var g in made) g.AddComponent<T>();
+        return made;
+    }
+
+    /// <summary>
+    /// Sets each public field of a script whose object is named after it, the nearest first, below
+    /// the given places; an array takes name0, name1, ... A Sprite field gets a blank placeholder
+    /// of its name. Fields that point elsewhere are set by the caller.
+    /// </summary>
+    static void Wire(MonoBehaviour script, params GameObject[] places)
+    {
+        foreach (var f in script.GetType().GetFields())
+        {
+            var type = f.FieldType.IsArray ? f.FieldType.GetElementType() : f.FieldType;
+            if (type == typeof(Sprite)) f.SetValue(script, new Sprite { name = f.Name });
+            if (type != typeof(GameObject) && !typeof(Component).IsAssignableFrom(type)) continue;
+            Func<GameObject, object> part = g => type == typeof(GameObject) ? g : g.GetComponent(type);
+            if (!f.FieldType.IsArray)
+            {
+                var g = Named(places, f.Name);
+                if (g != null) f.SetValue(script, part(g));
+                continue;
+            }
+            var found = Enumerable.Range(0, 100).Select(i => Named(places, f.Name + i)).TakeWhile(g => g != null).ToArray();
+            var array = Array.CreateInstance(type, found.Length);
+            for (var i = 0; i < found.Length; i++) array.SetValue(part(found[i]), i);
+            f.SetValue(script, array);
+        }
+    }
+
+    static GameObject Named(GameObject[] places, string name)
+    {
+        for (var level = places.ToList(); level.Count > 0;)
+        {
+            level = level.SelectMany(g => g.transform.Cast<Transform>().Select(t => t.gameObject)).ToList();
+            var hit = level.FirstOrDefault(g => g.name == name);
+            if (hit != null) return hit;
+        }
+        return null;
+    }
+}
