@@ -67,6 +67,59 @@ public static class Scene
         s.amoozesh_canvas = sta;
         s.tamrin_canvas = sto;
         s.emtehan_canvas = emm;
+
+        Make<Button>(ajc, "btncreate bazgasht");
+        Make<Text>(ajc, "s11 s22 javabb typeop txt_type_op txt_type_tod");
+        foreach (var apple in Make(ajc, "yekanapeles1*10 dahganapeles1*9 yekanapeles2*10 dahganapeles2*9 yekanapelejavab*10 dahganapelejavab*9"))
+            apple.SetActive(false);
+        Make<AudioSource>(ajc, "yekan*21 dahgan*8 jam_taf_mosani_va*4");
+        var aj = ajc.AddComponent<amoozesh_jam>();
+        Wire(aj, ajc);
+        aj.this_canvas = ajc;
+        aj.amoozsh_can = sta;
+
+        Make<Button>(sta, "adad jam tafrigh bazgasht");
+        var st = sta.AddComponent<select_type_amoozesh>();
+        Wire(st, sta);
+        st.adad_canvas = lnc;
+        st.jamotaf_canvas = sjt;
+        st.this_canvas = sta;
+        st.select_menu = sel;
+        st.aj = aj;
+
+        Make<Button>(sjt, "tak_raghami do_raghami bazgaht");
+        var sj = sjt.AddComponent<select_jamo_taf>();
+        Wire(sj, sjt);
+        sj.aj = aj;
+        sj.this_can = sjt;
+        sj.jam_can = ajc;
+        sj.type_amoozesh_can = sta;
+
+        var keys = Make<Button>(lnc, "btns*10");
+        for (var i = 0; i < keys.Length; i++) Make<Text>(keys[i], "txtbtns" + i)[0].GetComponent<Text>().text = i.ToString();
+        Make<Button>(lnc, "btnmohasebe pakkon bazgasht");
+        Make<Text>(lnc, "txt");
+        Make(lnc, "appleyeki*9 appledahtaei*9");
+        Make<AudioSource>(lnc, "ad*20 dahgan*8 va_dah_yek*4");
+        var sa = Tutorial<start_amoozesh_adad>(lnc, "bashe_amoozesh_panel");
+        sa.t1.onValueChanged.AddListener(v => sa.isonchanged());
+        var warning = Child(lnc, "warning_panel");
+        Make<Button>(warning, "bashe");
+        warning.SetActive(false);
+        var ln = lnc.AddComponent<learn_number>();
+        Wire(ln, lnc);
+        ln.this_pannel = lnc;
+        ln.select_taype_amozesh = sta;
+    }
+
+    /// <summary>The tutorial panel amoozeh_panel: its OK button, and the toggle t1 carrying the script that saves it.</summary>
+    static T Tutorial<T>(GameObject canvas, string ok) where T : MonoBehaviour, new()
+    {
+        var panel = Child(canvas, "amoozeh_panel");
+        Make<Button>(panel, ok);
+        var script = Make<Toggle>(panel, "t1")[0].AddComponent<T>();
+        Wire(script, panel);
+        return script;
     }
 
     static GameObject Root(string name, bool active = false)
