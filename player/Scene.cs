@@ -110,6 +110,72 @@ public static class Scene
         Wire(ln, lnc);
         ln.this_pannel = lnc;
         ln.select_taype_amozesh = sta;
+
+        Make<Button>(riy, "CREATE test javab_dorost pak bazgasht b*10");
+        Make<Text>(riy, "j1 j2 txteror type t tof");
+        Make<AudioSource>(riy, "au*20 jam taf zar mosavi sahih ghalat");
+        var rt = Tutorial<start_amoozesh_tamrin>(riy, "bashe");
+        rt.t1.onValueChanged.AddListener(v => rt.isonchanged());
+        var rz = riy.AddComponent<riyazi>();
+        Wire(rz, riy);
+        rz.st_canvas = riy;
+        rz.sel_op_canvas = sto;
+
+        Make<Button>(sto, "jam tafrigh zarb bazgasht");
+        var so = sto.AddComponent<select_taype_operator>();
+        Wire(so, sto);
+        so.st_canvas = riy;
+        so.sel_can = sto;
+        so.menu_can = sel;
+        so.riz = rz;
+
+        Make<Button>(emm, "jam tafrigh zarb hame set_time bazgasht");
+        var ae = Tutorial<amoozesh_emtehan>(emm, "bashe");
+        ae.t1.onValueChanged.AddListener(v => ae.isonchanged());
+        var timePanel = Child(emm, "set_time_panel");
+        Make<Text>(timePanel, "txt");
+        Make<Button>(timePanel, "up down bazgasht");
+        timePanel.SetActive(false);
+        var time = timePanel.AddComponent<settime>();
+        Wire(time, timePanel);
+
+        Make<Text>(Make<Button>(emt, "CREATE")[0], "next_soal");
+        Make<Button>(emt, "pak bazgasht b*10");
+        Make<Text>(emt, "timer op j1 j2 type counter javabbb");
+        var ex = emt.AddComponent<emtehan>();
+        Wire(ex, emt);
+        ex.txt_javab = ex.javabbb;
+        ex.st_canvas = emt;
+        ex.sel_op_canvas = emm;
+        ex.result_panel = res;
+        ex.st = time;
+
+        var em = emm.AddComponent<emtehan_menu>();
+        Wire(em, emm);
+        em.select_canvas = sel;
+        em.this_cnvas = emm;
+        em.select_ams = sdp;
+        em.emtehan_can = emt;
+        em.emt = ex;
+        em.st = time;
+
+        Make<Button>(sdp, "easy medum hard bazgasht");
+        var sd = sdp.AddComponent<set_deficllty_panel_emt>();
+        Wire(sd, sdp);
+        sd.etmh = ex;
+        sd.this_canvas = sdp;
+        sd.emtehan_canvas = emt;
+        sd.emtehan_menu = emm;
+
+        Make<Text>(res, "txttq txtfq txtnq txt_nomre");
+        Make<Button>(res, "bazgasht");
+        var ra = res.AddComponent<result_azmoon>();
+        Wire(ra, res);
+        ra.this_canvas = res;
+        ra.emt_canvas = emt;
+        ra.menu_emt_can = emm;
+        ra.emmt = ex;
+        ra.st = time;
     }
 
     /// <summary>The tutorial panel amoozeh_panel: its OK button, and the toggle t1 carrying the script that saves it.</summary>
