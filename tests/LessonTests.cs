@@ -100,33 +100,4 @@ public class LessonTests
 
     /// <summary>Above 20 tens and ones; from 11 to 20 one ten and the rest as ones; up to 10 ones only.</summary>
     static (int, int) Drawn(int v) => v > 20 ? (v % 10, v / 10) : v > 10 ? (v - 10, 1) : (v, 0);
-
-    [Fact]
-    public void Number_lesson_intro_toggle_is_saved_and_hides_the_intro_at_the_next_start()
-    {
-        Start();
-        OpenNumberLesson();
-        Assert.True(Shown("learn_number/amoozeh_panel"));
-        Click("learn_number/amoozeh_panel/t1");
-        Assert.Equal("on", PlayerPrefs.GetString("start_amoozesh_adad"));
-        Start(fresh: false);
-        OpenNumberLesson();
-        Assert.False(Shown("learn_number/amoozeh_panel"));
-    }
-
-    [Fact]
-    public void Effects_volume_set_in_options_reaches_every_lesson_voice()
-    {
-        Start();
-        Click("menu_canvas/options");
-        Host.Set("options/sfxslder", 0.4f);
-        Click("options/exit");
-        OpenNumberLesson();
-        var ln = Get<learn_number>("learn_number");
-        Assert.All(ln.ad.Concat(ln.dahgan).Concat(ln.va_dah_yek), v => Assert.Equal(0.4f, v.volume));
-        Click("learn_number/bazgasht", "select_type_amoozesh/jam", "select_jamo_taf/tak_raghami");
-        var aj = Get<amoozesh_jam>("amoozesh_jam");
-        Assert.All(aj.yekan.Concat(aj.dahgan).Concat(aj.jam_taf_mosani_va), v => Assert.Equal(0.4f, v.volume));
-        Assert.Equal(32 + 33, ln.ad.Length + ln.dahgan.Length + ln.va_dah_yek.Length + aj.yekan.Length + aj.dahgan.Length + aj.jam_taf_mosani_va.Length);
-    }
 }

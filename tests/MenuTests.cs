@@ -99,4 +99,40 @@ public class MenuTests
         Click("select_menu/bazgasht");
         Assert.True(Shown("menu_canvas/play"));
     }
+
+    [Theory]
+    [InlineData("select_menu/amoozesh select_type_amoozesh/adad", "learn_number", "start_amoozesh_adad")]
+    [InlineData("select_menu/tamrin select_taype_operator/jam", "riyazi", "start_tamrin")]
+    [InlineData("select_menu/emtehan", "emtehan_menu", "start_emtehan")]
+    public void Tutorial_toggle_is_saved_and_hides_its_panel_at_the_next_start(string open, string canvas, string key)
+    {
+        var clicks = ("menu_canvas/play " + open).Split(' ');
+        Start();
+        Click(clicks);
+        Assert.True(Shown(canvas + "/amoozeh_panel"));
+        Click(canvas + "/amoozeh_panel/t1");
+        Assert.Equal("on", PlayerPrefs.GetString(key));
+        Start(fresh: false);
+        Click(clicks);
+        Assert.True(Shown(canvas));
+        Assert.False(Shown(canvas + "/amoozeh_panel"));
+    }
+
+    [Fact]
+    public void Effects_volume_set_in_options_reaches_every_voice_of_lessons_and_practice()
+    {
+        Start();
+        Click("menu_canvas/options");
+        Host.Set("options/sfxslder", 0.4f);
+        Click("options/exit", "menu_canvas/play", "select_menu/amoozesh", "select_type_amoozesh/adad");
+        var ln = Get<learn_number>("learn_number");
+        Click("learn_number/bazgasht", "select_type_amoozesh/jam", "select_jamo_taf/tak_raghami");
+        var aj = Get<amoozesh_jam>("amoozesh_jam");
+        Click("amoozesh_jam/bazgasht", "select_type_amoozesh/bazgasht", "select_menu/tamrin", "select_taype_operator/jam");
+        var rz = Get<riyazi>("riyazi");
+        var voices = new[] { ln.ad, ln.dahgan, ln.va_dah_yek, aj.yekan, aj.dahgan, aj.jam_taf_mosani_va, rz.au,
+            new[] { rz.jam, rz.taf, rz.zar, rz.mosavi, rz.sahih, rz.ghalat } }.SelectMany(v => v).ToList();
+        Assert.Equal(32 + 33 + 26, voices.Count);
+        Assert.All(voices, v => Assert.Equal(0.4f, v.volume));
+    }
 }

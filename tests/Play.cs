@@ -31,5 +31,14 @@ static class Play
     public static bool Shown(string path) => GameObject.Find(path) != null;
     public static bool Locked(string path) => !Get<Button>(path).enabled;
     public static int Count(string name, int n) => Enumerable.Range(0, n).Count(i => Shown(name + i));
+    public static void Type(string canvas, int number)
+    {
+        foreach (var digit in number.ToString()) Click(canvas + "/b" + digit);
+    }
+
+    /// <summary>What the exercise j1 sign j2 comes to.</summary>
+    public static int Solve(string j1, string sign, string j2) =>
+        sign == "+" ? int.Parse(j1) + int.Parse(j2) : sign == "-" ? int.Parse(j1) - int.Parse(j2) : int.Parse(j1) * int.Parse(j2);
+
     public static string[] Played() => Host.Lines.Where(l => l.StartsWith("♪ ")).ToArray();
 }
