@@ -7,9 +7,9 @@ public class LessonTests
 {
     static void OpenNumberLesson() => Click("menu_canvas/play", "select_menu/amoozesh", "select_type_amoozesh/adad");
 
-    static string[] Read(string canvas) => Played().Where(l => l.StartsWith("♪ " + canvas + "/")).Select(l => l.Split('/')[1]).ToArray();
-
     static (int ones, int tens) Apples(string ones, string tens, int n) => (Count(ones, n), Count(tens, 9));
+
+    static (int ones, int tens) NumberApples() => Apples("learn_number/appleyeki", "learn_number/appledahtaei", 9);
 
     [Fact]
     public void Number_lesson_draws_47_as_tens_and_ones_reads_it_in_order_and_locks_compute_13_s()
@@ -17,7 +17,7 @@ public class LessonTests
         Start();
         OpenNumberLesson();
         Click("learn_number/btns4", "learn_number/btns7", "learn_number/btnmohasebe");
-        Assert.Equal((7, 4), Apples("learn_number/appleyeki", "learn_number/appledahtaei", 9));
+        Assert.Equal((7, 4), NumberApples());
         Host.Wait(12.9);
         Assert.True(Locked("learn_number/btnmohasebe"));
         Host.Wait(0.1);
@@ -33,7 +33,7 @@ public class LessonTests
         Click("menu_canvas/options", "options/btn_sfx", "options/exit");
         OpenNumberLesson();
         Click("learn_number/btns1", "learn_number/btns4", "learn_number/btnmohasebe");
-        Assert.Equal((4, 1), Apples("learn_number/appleyeki", "learn_number/appledahtaei", 9));
+        Assert.Equal((4, 1), NumberApples());
         Host.Wait(1.9);
         Assert.True(Locked("learn_number/btnmohasebe"));
         Host.Wait(0.1);
@@ -49,15 +49,15 @@ public class LessonTests
         Click("learn_number/btns1", "learn_number/btns0", "learn_number/btns0", "learn_number/btnmohasebe");
         Assert.True(Shown("learn_number/warning_panel"));
         Assert.Equal("", Text("learn_number/txt"));
-        Assert.Equal((0, 0), Apples("learn_number/appleyeki", "learn_number/appledahtaei", 9));
+        Assert.Equal((0, 0), NumberApples());
         Click("learn_number/warning_panel/bashe", "learn_number/btnmohasebe");
         Assert.StartsWith("FormatException", Host.Lines.Last());
         Click("learn_number/btns5", "learn_number/btnmohasebe");
-        Assert.Equal((5, 0), Apples("learn_number/appleyeki", "learn_number/appledahtaei", 9));
+        Assert.Equal((5, 0), NumberApples());
         Click("learn_number/bazgasht");
         Assert.True(Shown("select_type_amoozesh/adad"));
         Click("select_type_amoozesh/adad");
-        Assert.Equal((0, 0), Apples("learn_number/appleyeki", "learn_number/appledahtaei", 9));
+        Assert.Equal((0, 0), NumberApples());
         Assert.False(Locked("learn_number/btnmohasebe"));
     }
 

@@ -40,5 +40,6 @@ static class Play
     public static int Solve(string j1, string sign, string j2) =>
         sign == "+" ? int.Parse(j1) + int.Parse(j2) : sign == "-" ? int.Parse(j1) - int.Parse(j2) : int.Parse(j1) * int.Parse(j2);
 
-    public static string[] Played() => Host.Lines.Where(l => l.StartsWith("♪ ")).ToArray();
+    /// <summary>The voices of a canvas played since the scene was loaded, in order, by name.</summary>
+    public static string[] Read(string canvas) => Host.Lines.Where(l => l.StartsWith("♪ " + canvas + "/")).Select(l => l.Split('/')[1]).ToArray();
 }

@@ -20,7 +20,7 @@ public class PracticeTests
         Click("menu_canvas/play", "select_menu/tamrin", "select_taype_operator/" + op, "riyazi/amoozeh_panel/bashe", "riyazi/CREATE");
         Host.Wait(7.1);
         var read = new[] { "au" + Text("riyazi/j1"), voice, "au" + Text("riyazi/j2"), "mosavi" };
-        Assert.Equal(read, Played().Where(l => l.StartsWith("♪ riyazi/")).Select(l => l.Split('/')[1]));
+        Assert.Equal(read, Read("riyazi"));
         Type("riyazi", Answer());
         Click("riyazi/test");
         Assert.Equal((Right, "♪ riyazi/sahih", ""), (Text("riyazi/tof"), Host.Lines.Last(), Text("riyazi/txteror")));
