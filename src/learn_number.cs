@@ -100,9 +100,9 @@ public class learn_number : MonoBehaviour {
 		});
 
 		btnmohasebe.onClick.AddListener(() => { 
-			int oo = short.Parse(txt.text);
-			// Numbers of 100 or more only clear the input and show the warning; nothing is drawn
-			// or played.
+			int oo; if(!int.TryParse(txt.text, out oo)) {return;}
+			// Compute with nothing typed does nothing. Numbers of 100 or more only clear the input
+			// and show the warning; nothing is drawn or played.
 			if(oo >= 100) {
 				warning_panel.SetActive(true);
 				txt.text = string.Empty;
@@ -221,9 +221,9 @@ public class learn_number : MonoBehaviour {
 
 	IEnumerator stagh10() {
 		yield return new WaitForSeconds(2f);
-		// d1 is only set for n of 20 and up, so a tens value of 1 uses ad[1] instead.
+		// d1 is only set for n of 20 and up, so the tens are taken from n: ad[1] for 10, ad[0] for 0.
 		if((n/10) == 1) {ad[1].Play();}
-		if((n/10) != 1) {ad[d1].Play();}
+		if((n/10) != 1) {ad[n/10].Play();}
 		StartCoroutine(stagh11());
 	}
 

@@ -12,7 +12,7 @@ public class LessonTests
     static (int ones, int tens) NumberApples() => Apples("learn_number/appleyeki", "learn_number/appledahtaei", 9);
 
     [Fact]
-    public void Number_lesson_draws_47_as_tens_and_ones_reads_it_in_order_and_locks_compute_13_s()
+    public void Number_lesson_draws_47_as_tens_and_ones_reads_it_in_order_and_locks_compute_13_s_then_reads_0_as_0_tens()
     {
         Start();
         OpenNumberLesson();
@@ -24,6 +24,10 @@ public class LessonTests
         Assert.False(Locked("learn_number/btnmohasebe"));
         Assert.Equal(new[] { "dahgan2", "va_dah_yek0", "ad7", "va_dah_yek3", "ad4", "va_dah_yek1", "va_dah_yek0", "ad7", "va_dah_yek2" }, Read("learn_number"));
         Assert.Equal("", Text("learn_number/txt"));
+        Click("learn_number/btns0", "learn_number/btnmohasebe");
+        Host.Wait(10);
+        Assert.Equal((0, 0), NumberApples());
+        Assert.Equal(new[] { "ad0", "va_dah_yek3", "ad0", "va_dah_yek1", "va_dah_yek0", "ad0", "va_dah_yek2" }, Read("learn_number").Skip(9));
     }
 
     [Fact]
@@ -42,7 +46,7 @@ public class LessonTests
     }
 
     [Fact]
-    public void Number_lesson_warns_at_100_logs_an_empty_compute_and_back_clears_the_apples()
+    public void Number_lesson_warns_from_100_ignores_an_empty_compute_and_back_clears_the_apples()
     {
         Start();
         OpenNumberLesson();
@@ -50,8 +54,14 @@ public class LessonTests
         Assert.True(Shown("learn_number/warning_panel"));
         Assert.Equal("", Text("learn_number/txt"));
         Assert.Equal((0, 0), NumberApples());
-        Click("learn_number/warning_panel/bashe", "learn_number/btnmohasebe");
-        Assert.StartsWith("FormatException", Host.Lines.Last());
+        Click("learn_number/warning_panel/bashe");
+        var lines = Host.Lines.Count;
+        Click("learn_number/btnmohasebe");
+        Assert.Equal(lines, Host.Lines.Count);
+        Assert.False(Locked("learn_number/btnmohasebe"));
+        Click("learn_number/btns4", "learn_number/btns0", "learn_number/btns0", "learn_number/btns0", "learn_number/btns0", "learn_number/btnmohasebe");
+        Assert.Equal((true, ""), (Shown("learn_number/warning_panel"), Text("learn_number/txt")));
+        Click("learn_number/warning_panel/bashe");
         Click("learn_number/btns5", "learn_number/btnmohasebe");
         Assert.Equal((5, 0), NumberApples());
         Click("learn_number/bazgasht");
