@@ -11,6 +11,7 @@ public class riyazi : MonoBehaviour
 {
 
     int javab;
+    bool javab_shown;
     public Button bashe;
     public Button pak;
     public Button javab_dorost;
@@ -105,6 +106,7 @@ public class riyazi : MonoBehaviour
             txteror.text = "";
             j1.text = "0";
             j2.text = "0";
+            javab = 0;
         });
 
         javab_dorost.onClick.AddListener(delegate
@@ -113,6 +115,7 @@ public class riyazi : MonoBehaviour
             // shown answer cannot be submitted as the player's own.
             txteror.text = javab.ToString();
             test.GetComponent<Button>().enabled = false;
+            javab_shown = true;
             tof.text = "ﺏﺍﻮﺟ ﻩﺪﻫﺎﺸﻣ";
         });
 
@@ -181,6 +184,7 @@ public class riyazi : MonoBehaviour
         CREATE.onClick.AddListener(delegate
         {
             test.GetComponent<Button>().enabled = true;
+            javab_shown = false;
             txteror.text = string.Empty;
 
             // These three strings must match the ones select_taype_operator writes into type.text,
@@ -221,7 +225,7 @@ public class riyazi : MonoBehaviour
             }
 
             // Locks CREATE and test for the reading of the exercise; btnf unlocks them after 7
-            // seconds.
+            // seconds, test only if the answer was not shown meanwhile.
             StartCoroutine(btn());
 
             if (PlayerPrefs.GetString("vcmusic") == "on")
@@ -382,6 +386,6 @@ public class riyazi : MonoBehaviour
     {
         yield return new WaitForSeconds(7f);
 		  CREATE.GetComponent<Button>().enabled = true;
-        test.GetComponent<Button>().enabled = true;
+        test.GetComponent<Button>().enabled = !javab_shown;
     }
 }
