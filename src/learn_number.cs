@@ -222,8 +222,7 @@ public class learn_number : MonoBehaviour {
 	IEnumerator stagh10() {
 		yield return new WaitForSeconds(2f);
 		// d1 is only set for n of 20 and up, so the tens are taken from n: ad[1] for 10, ad[0] for 0.
-		if((n/10) == 1) {ad[1].Play();}
-		if((n/10) != 1) {ad[n/10].Play();}
+		ad[n/10].Play();
 		StartCoroutine(stagh11());
 	}
 
