@@ -301,11 +301,11 @@ public class amoozesh_jam : MonoBehaviour {
 		yield return new WaitForSeconds(1f);
 		if((s1%10) != 0) {
 			jam_taf_mosani_va[3].Play();
-			StartCoroutine(dahgans1());
+			StartCoroutine(yekans1());
 		}
 	}
 	
-	IEnumerator dahgans1() {
+	IEnumerator yekans1() {
 		yield return new WaitForSeconds(1f);
 		yekan[d2].Play();
 	}
@@ -313,7 +313,7 @@ public class amoozesh_jam : MonoBehaviour {
 	IEnumerator jamotaf() {
 		
 		// The subtraction label plays clip 1 and the addition label clip 0. The 3 s wait for s1
-		// above 20 leaves room for vas1 and dahgans1, which end at 2 s.
+		// above 20 leaves room for vas1 and yekans1, which end at 2 s.
 		if(txt_type_op.text == "ﻖﯾﺮﻔﺗ :ﺕﺎﯿﻠﻤﻋ ﻉﻮﻧ") {
 			if(s1 <=20) {
 				yield return new WaitForSeconds(1f);
@@ -353,11 +353,11 @@ public class amoozesh_jam : MonoBehaviour {
 		yield return new WaitForSeconds(1f);
 		if((s2%10) != 0) {
 			jam_taf_mosani_va[3].Play();
-			StartCoroutine(dahgans2());
+			StartCoroutine(yekans2());
 		}
 	}
 	
-	IEnumerator dahgans2() {
+	IEnumerator yekans2() {
 		yield return new WaitForSeconds(1f);
 		yekan[d12].Play();
 	}
@@ -390,11 +390,11 @@ public class amoozesh_jam : MonoBehaviour {
 		yield return new WaitForSeconds(1f);
 		if((javab%10) != 0) {
 			jam_taf_mosani_va[3].Play();
-			StartCoroutine(dahganjavab());
+			StartCoroutine(yekanjavab());
 		}
 	}
 	
-	IEnumerator dahganjavab() {
+	IEnumerator yekanjavab() {
 		yield return new WaitForSeconds(1f);
 		yekan[d112].Play();
 	}
