@@ -170,13 +170,13 @@ public class emtehan : MonoBehaviour {
                         counter.text = coun.ToString() + "ﻝﺍﻮﺳ"; 
                         // The next question is made after a short wait rather than inside the
                         // click handler.
-                        StartCoroutine(d12());
+                        StartCoroutine(create_next_soal());
 
         });
 }
 
 
-    IEnumerator d12() {
+    IEnumerator create_next_soal() {
         yield return new WaitForSeconds(0.005f);
         createsoal();
         // txt_javab is cleared after the new question appears.
