@@ -100,10 +100,10 @@ public class learn_number : MonoBehaviour {
 		});
 
 		btnmohasebe.onClick.AddListener(() => { 
-			int oo; if(!int.TryParse(txt.text, out oo)) {return;}
+			int adad; if(!int.TryParse(txt.text, out adad)) {return;}
 			// Compute with nothing typed does nothing. Numbers of 100 or more only clear the input
 			// and show the warning; nothing is drawn or played.
-			if(oo >= 100) {
+			if(adad >= 100) {
 				warning_panel.SetActive(true);
 				txt.text = string.Empty;
 				return;
