@@ -197,7 +197,7 @@ public class riyazi : MonoBehaviour
                 s2 = Random.Range(0, 20);
                 j1.text = s1.ToString();
                 j2.text = s2.ToString();
-                javab = s1 + (s2);
+                javab = s1 + s2;
                 
             }
             if (type.text == "ﻖﯾﺮﻔﺗ")
@@ -208,7 +208,7 @@ public class riyazi : MonoBehaviour
                 s2 = Random.Range(0, 10);
                 j1.text = s1.ToString();
                 j2.text = s2.ToString();
-                javab = s1 - (s2);
+                javab = s1 - s2;
             }
 
             if (type.text == "ﺏﺮﺿ")
@@ -220,7 +220,7 @@ public class riyazi : MonoBehaviour
                 s2 = Random.Range(0, 10);
                 j1.text = s1.ToString();
                 j2.text = s2.ToString();
-                javab = s1 * (s2);
+                javab = s1 * s2;
                 
             }
 
